@@ -9,10 +9,10 @@ internal class NativeConversions {
     /// native string object is passed as the implicit instance argument rather than as an ordinary
     /// parameter.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImport("VTI", EntryPoint = "CStr", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* CStr(std.h* p0);
+    public static extern unsafe sbyte* CStr(std.NativeValue* p0);
     /// <summary>
     /// Maps a native input source to its managed counterpart. Unlike the timing and panel
     /// conversions, this one never throws.
@@ -81,7 +81,7 @@ internal class NativeConversions {
     /// stays valid after the native object is gone. The pointer must refer to a live native string
     /// while this runs.
     /// </summary>
-    internal static unsafe string ToManagedString(std.h* strStd) {
+    internal static unsafe string ToManagedString(std.NativeValue* strStd) {
         return new string(CStr(strStd));
     }
     /// <summary>

@@ -106,9 +106,9 @@ namespace NameSpaceVTIInterfaceCLIWrapper
 		public unsafe DispResViolation(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
 		{
             VTI.DisplayResolution.tagResolutionValueType resolutionValue = Module1.nv(obj);
-			// The conversion of the value type is done natively and written straight into
+			// The conversion of the value type is done by NativeConversions and written straight into
 			// m_resValType.
-			Module1.gt(ref resolutionValue, out this.m_resValType);
+			NativeConversions.ToManagedResolutionValueType(ref resolutionValue, out this.m_resValType);
             VTI.DisplayResolution.tagViolationType violationType = Module1.nw(obj);
 			ref dispResViolationType mViolType = ref this.m_violType;
 			switch (violationType)
