@@ -27,6 +27,24 @@ namespace Example
 			DispResViolation resolution = new DispResViolation(&nativeResolution);
 			Console.WriteLine("Display resolution violation: " + resolution.m_resValType + " " + resolution.m_violType
 				+ ", " + resolution.m_invalidVal + " outside " + resolution.m_lowerLimit + " to " + resolution.m_upperLimit);
+
+			using (VTIInterfaceCLIWrapper wrapper = new VTIInterfaceCLIWrapper())
+			{
+				wrapper.SetCallback(Program.Notify);
+				Console.WriteLine("Native side got: " + VTI.VTIInterface.Notify(VTI.VTIInterface.tagCallbackMsg.cbmWriteFailed));
+				Console.WriteLine("Native side got: " + VTI.VTIInterface.Notify(VTI.VTIInterface.tagCallbackMsg.cbmIntermediateStepProcessed));
+			}
+		}
+
+		/// <summary>
+		/// Aborts on a failed write and lets everything else go on.
+		/// </summary>
+		static void Notify(VTIInterfaceCLIWrapper.CallbackMsg_t message, out Enum cmd)
+		{
+			Console.WriteLine("Handler saw: " + message);
+			cmd = message == VTIInterfaceCLIWrapper.CallbackMsg_t.cbmWriteFailed
+				? VTIInterfaceCLIWrapper.CallbackCmd_t.cbcAbort
+				: VTIInterfaceCLIWrapper.CallbackCmd_t.cbcNone;
 		}
 	}
 }

@@ -406,6 +406,19 @@ namespace NameSpaceVTIInterfaceCLIWrapper
 		}
 
 		/// <summary>
+		/// Registers the managed handler that Callback hands the native messages to, and hands
+		/// Callback to the native interface. A null handler leaves the native commands untouched.
+		/// </summary>
+		public unsafe void SetCallback(VTIInterfaceCLIWrapper.DelegateManagedNotify delManNotify)
+		{
+			this.UnsetCallback();
+			VTIInterfaceCLIWrapper.g_delManNotify = delManNotify;
+			this.m_delUnmanNotify = new VTIInterfaceCLIWrapper.DelegateUnmanagedNotify(VTIInterfaceCLIWrapper.Callback);
+			this.m_gchUnman = GCHandle.Alloc(this.m_delUnmanNotify);
+			VTI.VTIInterface.SetCallback(Marshal.GetFunctionPointerForDelegate(this.m_delUnmanNotify));
+		}
+
+		/// <summary>
 		/// There is no finalizer. The handle is freed only on an explicit Dispose(true); otherwise
 		/// it stays allocated.
 		/// </summary>
