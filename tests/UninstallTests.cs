@@ -12,7 +12,7 @@ namespace Tests
 		{
 			// xunit shadow-copies under Mono, so the repo is found from the base directory: tests/bin/Debug/net48/.
 			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
-			ProcessStartInfo start = new ProcessStartInfo("mono", Path.Combine(root, "001_Uninstall", "bin", "Debug", "net48", "Uninstall.exe"));
+			ProcessStartInfo start = new ProcessStartInfo("mono", Path.Combine(root, "Uninstall", "bin", "Debug", "net48", "Uninstall.exe"));
 			start.UseShellExecute = false;
 			start.RedirectStandardOutput = true;
 			start.EnvironmentVariables["PATH"] = Path.Combine(root, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH");
