@@ -2,47 +2,47 @@
 // accessors of the native violation objects and the copy and destruction of a native value.
 internal static class Module1
 {
-	internal static unsafe VTI.PanelDesc.tagPDViolationType oh(VTI.PanelDesc.CPanelDescViolation* obj)
+	internal static unsafe VTI.PanelDesc.tagPDViolationType GetViolationType(VTI.PanelDesc.CPanelDescViolation* obj)
 	{
 		return obj->m_violType;
 	}
 
-	internal static unsafe byte oi(VTI.PanelDesc.CPanelDescViolation* obj)
+	internal static unsafe byte GetLastValidFlags(VTI.PanelDesc.CPanelDescViolation* obj)
 	{
 		return obj->m_lastValidFlags;
 	}
 
-	internal static unsafe VTI.DisplayResolution.tagResolutionValueType nv(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
+	internal static unsafe VTI.DisplayResolution.tagResolutionValueType GetResolutionValueType(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
 	{
 		return obj->m_resValType;
 	}
 
-	internal static unsafe VTI.DisplayResolution.tagViolationType nw(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
+	internal static unsafe VTI.DisplayResolution.tagViolationType GetViolationType(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
 	{
 		return obj->m_violType;
 	}
 
-	internal static unsafe int nx(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
+	internal static unsafe int GetUpperLimit(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
 	{
 		return obj->m_upperLimit;
 	}
 
-	internal static unsafe int ny(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
+	internal static unsafe int GetLowerLimit(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
 	{
 		return obj->m_lowerLimit;
 	}
 
-	internal static unsafe int nz(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
+	internal static unsafe int GetInvalidValue(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
 	{
 		return obj->m_invalidVal;
 	}
 
-	internal static unsafe void kb(std.NativeValue* target, std.NativeValue* source)
+	internal static unsafe void CopyConstruct(std.NativeValue* target, std.NativeValue* source)
 	{
 		*target = *source;
 	}
 
-	internal static unsafe void kc(std.NativeValue* target)
+	internal static unsafe void Destruct(std.NativeValue* target)
 	{
 		*target = default(std.NativeValue);
 	}

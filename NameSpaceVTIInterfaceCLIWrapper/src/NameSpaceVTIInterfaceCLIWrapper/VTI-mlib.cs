@@ -32,7 +32,7 @@ namespace NameSpaceVTIInterfaceCLIWrapper
 		/// </summary>
 		public unsafe PanelDescViolation(VTI.PanelDesc.CPanelDescViolation* obj)
 		{
-			VTI.PanelDesc.tagPDViolationType pDViolationType = Module1.oh(obj);
+			VTI.PanelDesc.tagPDViolationType pDViolationType = Module1.GetViolationType(obj);
 			ref panelDescViolationType violType = ref this.m_violType;
 			switch (pDViolationType)
 			{
@@ -66,7 +66,7 @@ namespace NameSpaceVTIInterfaceCLIWrapper
 			}
 			// Read only after the type mapping succeeds, so a throwing constructor never leaves a
 			// half-filled object for the caller.
-			this.m_lastValidFlags = Module1.oi(obj);
+			this.m_lastValidFlags = Module1.GetLastValidFlags(obj);
 		}
 	}
 
@@ -105,11 +105,11 @@ namespace NameSpaceVTIInterfaceCLIWrapper
 		/// </summary>
 		public unsafe DispResViolation(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
 		{
-            VTI.DisplayResolution.tagResolutionValueType resolutionValue = Module1.nv(obj);
+            VTI.DisplayResolution.tagResolutionValueType resolutionValue = Module1.GetResolutionValueType(obj);
 			// The conversion of the value type is done by NativeConversions and written straight into
 			// m_resValType.
 			NativeConversions.ToManagedResolutionValueType(ref resolutionValue, out this.m_resValType);
-            VTI.DisplayResolution.tagViolationType violationType = Module1.nw(obj);
+            VTI.DisplayResolution.tagViolationType violationType = Module1.GetViolationType(obj);
 			ref dispResViolationType mViolType = ref this.m_violType;
 			switch (violationType)
 			{
@@ -148,9 +148,9 @@ namespace NameSpaceVTIInterfaceCLIWrapper
 
             // For a value that is too small or too large, m_invalidVal lies outside the range from
             // m_lowerLimit to m_upperLimit.
-            m_upperLimit = Module1.nx(obj);
-            m_lowerLimit = Module1.ny(obj);
-			this.m_invalidVal = Module1.nz(obj);
+            m_upperLimit = Module1.GetUpperLimit(obj);
+            m_lowerLimit = Module1.GetLowerLimit(obj);
+			this.m_invalidVal = Module1.GetInvalidValue(obj);
 		}
 	}
 
@@ -527,12 +527,12 @@ namespace std
 		/// </summary>
 		public static unsafe void CopyConstruct(NativeValue* target, NativeValue* source)
 		{
-			Module1.kb(target, source);
+			Module1.CopyConstruct(target, source);
 		}
 
 		public static unsafe void Destruct(NativeValue* target)
 		{
-			Module1.kc(target);
+			Module1.Destruct(target);
 		}
 	}
 }
