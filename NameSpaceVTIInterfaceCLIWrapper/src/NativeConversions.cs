@@ -12,7 +12,7 @@ internal class NativeConversions {
     [System.Runtime.InteropServices.DllImport("VTI", EntryPoint = "CStr", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* CStr(std.NativeValue* p0);
+    public static extern unsafe sbyte* CStr(std.basic_string* p0);
     /// <summary>
     /// Maps a native input source to its managed counterpart. Unlike the timing and panel
     /// conversions, this one never throws.
@@ -81,7 +81,7 @@ internal class NativeConversions {
     /// stays valid after the native object is gone. The pointer must refer to a live native string
     /// while this runs.
     /// </summary>
-    internal static unsafe string ToManagedString(std.NativeValue* strStd) {
+    internal static unsafe string ToManagedString(std.basic_string* strStd) {
         return new string(CStr(strStd));
     }
     /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for the C++ runtime pieces that the wrapper calls, which can't be had here: the
-// accessors of the native violation objects and the copy and destruction of a native value.
+// accessors of the native violation objects and the copy and destruction of a native string.
 internal static class Module1
 {
 	internal static unsafe VTI.PanelDesc.tagPDViolationType GetViolationType(VTI.PanelDesc.CPanelDescViolation* obj)
@@ -37,13 +37,13 @@ internal static class Module1
 		return obj->m_invalidVal;
 	}
 
-	internal static unsafe void CopyConstruct(std.NativeValue* target, std.NativeValue* source)
+	internal static unsafe void CopyConstruct(std.basic_string* target, std.basic_string* source)
 	{
 		*target = *source;
 	}
 
-	internal static unsafe void Destruct(std.NativeValue* target)
+	internal static unsafe void Destruct(std.basic_string* target)
 	{
-		*target = default(std.NativeValue);
+		*target = default(std.basic_string);
 	}
 }

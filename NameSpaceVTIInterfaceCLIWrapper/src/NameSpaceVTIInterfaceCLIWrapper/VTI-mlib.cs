@@ -519,18 +519,18 @@ namespace std
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size=28)]
 	[UnsafeValueType]
-	internal struct NativeValue
+	internal struct basic_string
 	{
 		/// <summary>
 		/// Copying and destruction go through native code, because the 28-byte layout is owned by
 		/// the native type.
 		/// </summary>
-		public static unsafe void CopyConstruct(NativeValue* target, NativeValue* source)
+		public static unsafe void CopyConstruct(basic_string* target, basic_string* source)
 		{
 			Module1.CopyConstruct(target, source);
 		}
 
-		public static unsafe void Destruct(NativeValue* target)
+		public static unsafe void Destruct(basic_string* target)
 		{
 			Module1.Destruct(target);
 		}
