@@ -32,36 +32,33 @@ namespace NameSpaceVTIInterfaceCLIWrapper
 		/// </summary>
 		public unsafe PanelDescViolation(VTI.PanelDesc.CPanelDescViolation* obj)
 		{
-			VTI.PanelDesc.tagPDViolationType pDViolationType = Module1.GetViolationType(obj);
-			ref panelDescViolationType violType = ref this.m_violType;
-			switch (pDViolationType)
+			switch (Module1.GetViolationType(obj))
 			{
 				case VTI.PanelDesc.tagPDViolationType.pdvtNone:
 				{
-					violType = panelDescViolationType.pdvtNone;
+					this.m_violType = panelDescViolationType.pdvtNone;
 					break;
 				}
 				case VTI.PanelDesc.tagPDViolationType.pdvtVSyncWithoutVRate:
 				{
-					violType = panelDescViolationType.pdvtVSyncWithoutVRate;
+					this.m_violType = panelDescViolationType.pdvtVSyncWithoutVRate;
 					break;
 				}
 				case VTI.PanelDesc.tagPDViolationType.pdvtErrorInResolution:
 				{
-					violType = panelDescViolationType.pdvtErrorInResolution;
+					this.m_violType = panelDescViolationType.pdvtErrorInResolution;
 					break;
 				}
 				case VTI.PanelDesc.tagPDViolationType.pdvtDataNotSetOrRead:
 				{
-					violType = panelDescViolationType.pdvtDataNotSetOrRead;
+					this.m_violType = panelDescViolationType.pdvtDataNotSetOrRead;
 					break;
 				}
 				// A native value with no managed counterpart throws instead of being mapped to a
 				// default. Add a case here whenever the native enum grows.
 				default:
 				{
-					Exception exception = new Exception("A undefined pdViolationType_t was passed.");
-					throw exception;
+					throw new Exception("A undefined pdViolationType_t was passed.");
 				}
 			}
 			// Read only after the type mapping succeeds, so a throwing constructor never leaves a
@@ -105,51 +102,48 @@ namespace NameSpaceVTIInterfaceCLIWrapper
 		/// </summary>
 		public unsafe DispResViolation(VTI.DisplayResolution.CDisplayResolutionViolation* obj)
 		{
-            VTI.DisplayResolution.tagResolutionValueType resolutionValue = Module1.GetResolutionValueType(obj);
+			VTI.DisplayResolution.tagResolutionValueType resolutionValue = Module1.GetResolutionValueType(obj);
 			// The conversion of the value type is done by NativeConversions and written straight into
 			// m_resValType.
 			NativeConversions.ToManagedResolutionValueType(ref resolutionValue, out this.m_resValType);
-            VTI.DisplayResolution.tagViolationType violationType = Module1.GetViolationType(obj);
-			ref dispResViolationType mViolType = ref this.m_violType;
-			switch (violationType)
+			switch (Module1.GetViolationType(obj))
 			{
 				case VTI.DisplayResolution.tagViolationType.vtNone:
 				{
-					mViolType = dispResViolationType.vtNone;
+					this.m_violType = dispResViolationType.vtNone;
 					break;
 				}
 				case VTI.DisplayResolution.tagViolationType.vtValueToSmall:
 				{
-					mViolType = dispResViolationType.vtValueToSmall;
+					this.m_violType = dispResViolationType.vtValueToSmall;
 					break;
 				}
 				case VTI.DisplayResolution.tagViolationType.vtValueToLarge:
 				{
-					mViolType = dispResViolationType.vtValueToLarge;
+					this.m_violType = dispResViolationType.vtValueToLarge;
 					break;
 				}
 				case VTI.DisplayResolution.tagViolationType.vtInvalidResolutionType:
 				{
-					mViolType = dispResViolationType.vtInvalidResolutionType;
+					this.m_violType = dispResViolationType.vtInvalidResolutionType;
 					break;
 				}
 				case VTI.DisplayResolution.tagViolationType.vtNotModifiable:
 				{
-					mViolType = dispResViolationType.vtNotModifiable;
+					this.m_violType = dispResViolationType.vtNotModifiable;
 					break;
 				}
 				// Unknown native violation types throw instead of falling back to vtNone.
 				default:
 				{
-					Exception exception = new Exception("A undefined violationType_t was passed.");
-					throw exception;
+					throw new Exception("A undefined violationType_t was passed.");
 				}
 			}
 
-            // For a value that is too small or too large, m_invalidVal lies outside the range from
-            // m_lowerLimit to m_upperLimit.
-            m_upperLimit = Module1.GetUpperLimit(obj);
-            m_lowerLimit = Module1.GetLowerLimit(obj);
+			// For a value that is too small or too large, m_invalidVal lies outside the range from
+			// m_lowerLimit to m_upperLimit.
+			this.m_upperLimit = Module1.GetUpperLimit(obj);
+			this.m_lowerLimit = Module1.GetLowerLimit(obj);
 			this.m_invalidVal = Module1.GetInvalidValue(obj);
 		}
 	}
