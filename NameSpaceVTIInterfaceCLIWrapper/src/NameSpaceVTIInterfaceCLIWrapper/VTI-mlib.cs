@@ -1,8 +1,5 @@
 using Microsoft.VisualC;
-using NameSpaceVTIInterfaceCLIWrapper;
 using System;
-using System.Drawing;
-using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
