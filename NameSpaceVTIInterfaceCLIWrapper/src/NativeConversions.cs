@@ -12,7 +12,7 @@ internal class NativeConversions {
     [System.Runtime.InteropServices.DllImport("VTI", EntryPoint = "CStr", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* CStr(std.basic_string* p0);
+    public static extern unsafe sbyte* CStr(std.basic_string* strStd);
     /// <summary>
     /// Maps a native input source to its managed counterpart. Unlike the timing and panel
     /// conversions, this one never throws.
